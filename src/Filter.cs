@@ -1,0 +1,3 @@
+public abstract class Filter {
+	public abstract int[,] filter(int[,] map);
+}

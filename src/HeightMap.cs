@@ -1,0 +1,3 @@
+public class HeightMap {
+	public int[,] data;
+}

@@ -1,0 +1,4 @@
+public class IslandTimer {
+	public GameTime time = new GameTime();
+	public int day;
+}

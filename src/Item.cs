@@ -1,0 +1,10 @@
+public class Item {
+	public ItemType item_type;
+
+	public Item() {
+	}
+
+	public Item(ItemType type) {
+		item_type = type;
+	}
+}

@@ -1,0 +1,3 @@
+public enum ItemType {
+	Leaf, Liana, Branch, Stone, SlingShot, Angel, Axe, Egge, Shovel, TreasureMap
+}
