@@ -164,8 +164,8 @@ public static class Program {
 				+ $"loaded: {loaded_clip.name}, {loaded_clip.samples} samples, {loaded_clip.channels} channel at {loaded_clip.frequency} Hz, data {string.Join(" ", samples)}");
 
 			Texture2D loaded_texture = reader.Read<Texture2D>();
-			Console.WriteLine($"13 texture saved: bytes {string.Join(" ", texture.GetRawTextureData())}, {texture.filterMode} x{texture.anisoLevel} {texture.wrapMode} bias {texture.mipMapBias}; "
-				+ $"loaded: bytes {string.Join(" ", loaded_texture.GetRawTextureData())}, {loaded_texture.filterMode} x{loaded_texture.anisoLevel} {loaded_texture.wrapMode} bias {loaded_texture.mipMapBias}");
+			Console.WriteLine($"13 texture saved: {texture.width}x{texture.height} bytes {string.Join(" ", texture.GetRawTextureData())}, {texture.filterMode} x{texture.anisoLevel} {texture.wrapMode} bias {texture.mipMapBias}; "
+				+ $"loaded: {loaded_texture.width}x{loaded_texture.height} bytes {string.Join(" ", loaded_texture.GetRawTextureData())}, {loaded_texture.filterMode} x{loaded_texture.anisoLevel} {loaded_texture.wrapMode} bias {loaded_texture.mipMapBias}");
 
 			GameObject loaded_camp = reader.Read<GameObject>();
 			Console.WriteLine($"14 game object saved with Campfire (9 logs) and Image; loaded: "

@@ -14,8 +14,11 @@ public sealed class ES2_RawTexture2D : ES2Type
     public override void Write(object data, ES2Writer writer)
     {
         Texture2D tex = (Texture2D)data;
-        writer.writer.Write((byte)6);
+        writer.writer.Write((byte)5);
         byte[] texData = tex.GetRawTextureData();
+        writer.writer.Write(tex.width);
+        writer.writer.Write(tex.height);
+        writer.writer.Write((int)tex.format);
         // The length prefix tells the reader how many raw bytes to take before the next field.
         writer.writer.Write(texData.Length);
         writer.writer.Write(texData);
@@ -42,7 +45,8 @@ public sealed class ES2_RawTexture2D : ES2Type
         {
             switch (i)
             {
-                case 0: // raw texture data
+                case 0: // size, format and raw texture data
+                    tex.Resize(reader.reader.ReadInt32(), reader.reader.ReadInt32(), (TextureFormat)reader.reader.ReadInt32(), false);
                     // Apply uploads the loaded pixels to the GPU.
                     tex.LoadRawTextureData(reader.reader.ReadBytes(reader.reader.ReadInt32()));
                     tex.Apply();

@@ -32,26 +32,44 @@ namespace UnityEngine {
 
 	public enum TextureWrapMode { Repeat, Clamp }
 
+	public enum TextureFormat { RGBA32 }
+
 	public class Texture2D {
 		public FilterMode filterMode = FilterMode.Bilinear;
 		public int anisoLevel = 1;
 		public TextureWrapMode wrapMode;
 		public float mipMapBias;
+		public int width { get; private set; }
+		public int height { get; private set; }
+		public TextureFormat format { get; private set; }
 		byte[] data;
 
-		/// <summary>
-		/// Four bytes a pixel, as an RGBA32 texture holds them.
-		/// </summary>
 		public Texture2D(int width, int height) {
+			Resize(width, height, TextureFormat.RGBA32, false);
+		}
+
+		/// <summary>
+		/// Four bytes a pixel, as an RGBA32 texture holds them, whatever the format; no mip levels are kept.
+		/// </summary>
+		public bool Resize(int width, int height, TextureFormat format, bool hasMipMap) {
+			this.width = width;
+			this.height = height;
+			this.format = format;
 			data = new byte[width * height * 4];
+			return true;
 		}
 
 		public byte[] GetRawTextureData() {
 			return (byte[])data.Clone();
 		}
 
+		/// <summary>
+		/// Too little data fails; bytes beyond the texture's size are not taken.
+		/// </summary>
 		public void LoadRawTextureData(byte[] data) {
-			this.data = (byte[])data.Clone();
+			if (data.Length < this.data.Length)
+				throw new ArgumentException("LoadRawTextureData: not enough data provided");
+			Array.Copy(data, this.data, this.data.Length);
 		}
 
 		/// <summary>

@@ -60,6 +60,7 @@ public class SaveLoadTests {
 		Texture2D texture = new Texture2D(2, 1) { filterMode = FilterMode.Point, anisoLevel = 4, wrapMode = TextureWrapMode.Clamp, mipMapBias = -0.5f };
 		texture.LoadRawTextureData(new byte[] { 1, 2, 3, 4, 5, 6, 7, 8 });
 		Texture2D back = save_and_load(texture);
+		Assert.Equal((2, 1, TextureFormat.RGBA32), (back.width, back.height, back.format));
 		Assert.Equal(new byte[] { 1, 2, 3, 4, 5, 6, 7, 8 }, back.GetRawTextureData());
 		Assert.Equal((FilterMode.Point, 4, TextureWrapMode.Clamp, -0.5f), (back.filterMode, back.anisoLevel, back.wrapMode, back.mipMapBias));
 	}
