@@ -15,17 +15,17 @@ public static class ImageMapper{
 	/// 45-47 single tiles; anything else maps to water.
 	/// </summary>
 	public static TileType get_type_for_identifier(int id) {
-		if (id >= 0 && id < 15) {
+		if (id >= 0 && id < flooded_adder) {
 			return TileType.NormalGrass;
-		} else if (id >= 15 && id < 30) {
+		} else if (id >= flooded_adder && id < path_mask_adder) {
 			return TileType.FloodedGrass;
-		} else if (id >= 30 && id < 45) {
+		} else if (id >= path_mask_adder && id < water_identifier) {
 			return TileType.Mask;
-		} else if (id == 45) {
+		} else if (id == water_identifier) {
 			return TileType.Water;
-		} else if (id == 46) {
+		} else if (id == sand_identifier) {
 			return TileType.Sand;
-		} else if (id == 47) {
+		} else if (id == mud_identifier) {
 			return TileType.Mud;
 		}
 		return TileType.Water;
@@ -35,7 +35,7 @@ public static class ImageMapper{
 	/// Water, sand and mud have no neighbour variant, so they all share the first mask identifier.
 	/// </summary>
 	public static int mask_for_normal_id(int id) {
-		if (id == 45 || id == 46 || id == 47) {
+		if (id == water_identifier || id == sand_identifier || id == mud_identifier) {
 			return path_mask_adder;
 		}
 		return id + path_mask_adder;
