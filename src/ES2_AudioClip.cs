@@ -38,10 +38,10 @@ public sealed class ES2_AudioClip : ES2Type
         int samples = 0;
         int channels = 0;
         int frequency = 0;
-        var byteLength = reader.reader.ReadByte();
+        var fieldCount = reader.reader.ReadByte();
 
-        // Read the byte length for the number of values this Type uses.
-        for (int i = 0; i < byteLength; ++i)
+        // One pass for each value this Type uses.
+        for (int i = 0; i < fieldCount; ++i)
         {
             switch (i)
             {

@@ -38,10 +38,10 @@ public sealed class ES2_RawTexture2D : ES2Type
     public override void Read(ES2Reader reader, object obj)
     {
         Texture2D tex = (Texture2D)obj;
-        var byteLength = reader.reader.ReadByte();
+        var fieldCount = reader.reader.ReadByte();
 
-        // Read the byte length for the number of values this Type uses.
-        for (int i = 0; i < byteLength; ++i)
+        // One pass for each value this Type uses.
+        for (int i = 0; i < fieldCount; ++i)
         {
             switch (i)
             {
