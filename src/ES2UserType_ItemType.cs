@@ -13,7 +13,6 @@ public class ES2UserType_ItemType : ES2Type
 	
 	public override object Read(ES2Reader reader)
 	{
-		ItemType container = (ItemType)reader.reader.ReadInt32();
-		return container;
+		return (ItemType)reader.reader.ReadInt32();
 	}
 }

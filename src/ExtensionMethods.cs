@@ -30,8 +30,7 @@ public static class ExtensionMethods{
 				maxY = screenCoord.y;
 			}
 		}
-		Rect result = new Rect(minX, minY, maxX - minX, maxY - minY);
-		return result;
+		return new Rect(minX, minY, maxX - minX, maxY - minY);
 	}
 
     public static float Remap (this float value, float from1, float to1, float from2, float to2) {

@@ -12,8 +12,7 @@ public static class ItemCombiner
 		Item new_item = check_items (item1, item2, inventory);
 		if (new_item != null)
 			return new_item;
-		new_item = check_items (item2, item1, inventory);
-		return new_item;
+		return check_items (item2, item1, inventory);
 	}
 		
 	private static Item check_items(Item item1, Item item2, Inventory inventory)
